@@ -62,6 +62,10 @@ namespace RentaDor.Random.MODEL
             set { _currentCount = value; }
             get { return _currentCount; }
         }
+        /// <summary>
+        /// NeedNum
+        /// </summary>
+        public int NeedNum { get; set; }
         #endregion Model
 
 	}

@@ -81,6 +81,18 @@ namespace RentaDor.Random.MODEL
         /// orderid
         /// </summary>
         public int OrderId { get; set; }
+        /// <summary>
+        /// Deleted
+        /// </summary>
+        public bool Deleted { get; set; }
+        /// <summary>
+        /// Weight
+        /// </summary>
+        public int Weight { get; set; }
+        /// <summary>
+        /// RndID
+        /// </summary>
+        public int RndID { get; set; }
         #endregion
     }
 }
