@@ -152,8 +152,8 @@ namespace RentaDor.Random.DAL
         /// <returns></returns>
         public static OleDbDataReader ExecuteReader(string sql, params OleDbParameter[] parameters)
         {
-            // The connection is not in a using block: it stays open after return and is closed
-            // here only when executing fails.
+            // The connection is not in a using block: it stays open after return, closes when the
+            // caller closes the reader, and is closed here when executing fails.
             OleDbConnection con = new OleDbConnection(conStr);
             con.Open();
             OleDbCommand cmd = con.CreateCommand();
@@ -162,7 +162,7 @@ namespace RentaDor.Random.DAL
                 cmd.CommandText = sql;
                 if (parameters != null)
                     cmd.Parameters.AddRange(parameters);
-                OleDbDataReader odr = cmd.ExecuteReader();
+                OleDbDataReader odr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return odr;
             }
             catch (Exception ex)

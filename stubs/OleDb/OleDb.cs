@@ -69,9 +69,9 @@ namespace System.Data.OleDb
             set { base.Transaction = value.Inner; }
         }
 
-        public new OleDbDataReader ExecuteReader()
+        public new OleDbDataReader ExecuteReader(CommandBehavior behavior = CommandBehavior.Default)
         {
-            return new OleDbDataReader(base.ExecuteReader());
+            return new OleDbDataReader(base.ExecuteReader(behavior));
         }
 
         public override object ExecuteScalar()

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.IO;
+using System.Linq;
 using RentaDor.Random.DAL;
 using Xunit;
 
@@ -24,10 +26,21 @@ namespace RentaDor.Random.Tests
             Assert.Equal("1-101", reader[0]);
             Assert.False(reader.Read());
             reader.Close();
+            // Closing each reader releases its connection for the next call, so no more database files
+            // stay open than before (a connection left open keeps one open each).
+            int open = OpenDatabaseFiles();
+            for (int i = 0; i < 3; i++)
+                OleHelper.ExecuteReader("Select House From T_House").Close();
+            Assert.Equal(open, OpenDatabaseFiles());
 
             OleDbConnection con = OleHelper.OpenCon();
             Assert.Equal(ConnectionState.Open, con.State);
             con.Close();
+        }
+
+        private static int OpenDatabaseFiles()
+        {
+            return Directory.GetFiles("/proc/self/fd").Count(fd => (new FileInfo(fd).LinkTarget ?? "").EndsWith("database.mdb"));
         }
 
         [Fact]
