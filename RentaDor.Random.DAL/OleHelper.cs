@@ -162,8 +162,7 @@ namespace RentaDor.Random.DAL
                 cmd.CommandText = sql;
                 if (parameters != null)
                     cmd.Parameters.AddRange(parameters);
-                OleDbDataReader odr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return odr;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {

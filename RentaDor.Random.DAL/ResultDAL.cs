@@ -12,7 +12,7 @@ namespace RentaDor.Random.DAL
     /// </summary>
     public class ResultDAL
     {
-        #region Instert
+        #region Inserts
 
         /// <summary>
         /// 添加实体类
