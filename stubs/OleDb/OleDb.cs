@@ -11,11 +11,11 @@ namespace System.Data.OleDb
     public class OleDbConnection : SqliteConnection
     {
         public OleDbConnection(string connectionString)
-            : base(new SqliteConnectionStringBuilder { DataSource = DataSource(connectionString) }.ToString())
+            : base(new SqliteConnectionStringBuilder { DataSource = FilePath(connectionString) }.ToString())
         {
         }
 
-        private static string DataSource(string connectionString)
+        private static string FilePath(string connectionString)
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
             return ((string)builder["Data Source"]).Replace('\\', '/');
